@@ -184,7 +184,7 @@ namespace Obsalin
 
                             ((dynamic)FrmMenu).ReportProgress(Account, Result.Datas.Count.ToString());
                             currentCounter = 20;
-                            Invoke(new Action(() => { Progres.Value++; }));
+                            Invoke(new Action(AdvanceProgress));
 
                             currentCounter = 21;
                             if (Session.IsDebug)
@@ -226,7 +226,7 @@ namespace Obsalin
 
                 form.Browser.WebView.CoreWebView2.Navigate(webUrl);
 
-                string finished = BaseConfig<CT>.Current.Completed.Replace(SERT(""), ToolName);
+                string finished = BaseConfig<CT>.Current.Completed.Replace(SERT("{ToolName}"), ToolName);
                 form.AddLog(finished, SERT(""), true);
                 form.ShowSuccessDialog(finished, true);
             }

@@ -1,7 +1,7 @@
 using AngleSharp.Dom;
 using Newtonsoft.Json;
 using Obsalin.WebTools;
-using SunnyUI;
+using Sunny.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;

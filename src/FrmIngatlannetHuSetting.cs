@@ -82,6 +82,35 @@ namespace Obsalin
             if (SdhInit)  SetFilterPhoneInitial();
         }
 
+        private void Username_TextChanged(object sender, EventArgs e)
+        {
+            Session.Cfg.Username = Username.Text;
+        }
+        private void Password_TextChanged(object sender, EventArgs e)
+        {
+            // Not while SetCfg first clears the box, which would drop the stored password before it is read.
+            if (SdhInit) Session.Cfg.Password = Password.Text == "" ? "" : Password.Text.EncryptRSA(Module1.SERT("踎踌踄踚", 265963164));
+        }
+        private void Interval_TextChanged(object sender, EventArgs e)
+        {
+            var c = Session.Cfg;
+            c.IntervalListMin = ToSeconds(IntervalListMin, c.IntervalListMin);
+            c.IntervalListMax = ToSeconds(IntervalListMax, c.IntervalListMax);
+            c.IntervalNextPageMin = ToSeconds(IntervalNextPageMin, c.IntervalNextPageMin);
+            c.IntervalNextPageMax = ToSeconds(IntervalNextPageMax, c.IntervalNextPageMax);
+            c.IntervalDetailMin = ToSeconds(IntervalDetailMin, c.IntervalDetailMin);
+            c.IntervalDetailMax = ToSeconds(IntervalDetailMax, c.IntervalDetailMax);
+        }
+        /// <summary>The box's whole number, or the last one while the box holds none.</summary>
+        private static int ToSeconds(UITextBox box, int last)
+        {
+            return int.TryParse(box.Text, out int seconds) ? seconds : last;
+        }
+        private void FilterUrls_TextChanged(object sender, EventArgs e)
+        {
+            Session.Cfg.FilterUrls = FilterUrls.Text;
+        }
+
         public void SetCfg(AppSettings cfg)
         {
             Username.Text = cfg.Username;

@@ -84,6 +84,7 @@ namespace Obsalin
 
         private readonly string startAddress;
         private int waitingSeconds;
+        private Task running = Task.CompletedTask;
 
         /// <summary>The tool window on the session; the browser opens startAddress first.</summary>
         public FrmIngatlannetHu(AppSession session, string startAddress)
@@ -124,6 +125,7 @@ namespace Obsalin
                 StopScrape();
                 return;
             }
+            await running;
             Session.LastProcess = "";
             Session.Category = Category.Text;
             Session.TargetLimit = (int)LimitResults.Value;
@@ -149,15 +151,18 @@ namespace Obsalin
         private async void BtnContinue_Click(object sender, EventArgs e)
         {
             BtnContinue.Visible = false;
+            await running;
             ShowRunningState();
             await ProcessTargets();
         }
 
+        /// <summary>Runs ProcessAuto over the targets; a later Start or Continue first lets a stopped run reach its check and end.</summary>
         private async Task ProcessTargets()
         {
             Progres.Value = 0;
             Progres.Maximum = Session.Targets.Count;
-            await ProcessAuto();
+            running = ProcessAuto();
+            await running;
             if (Session.IsProcessing)
                 StopScrape();
         }

@@ -47,6 +47,11 @@ namespace Obsalin
             FilterUrls = new UITextBox { Dock = DockStyle.Fill, Multiline = true };
 
             // Five columns filled row by row; a spanned control takes the rest of its row.
+            foreach (var row in new Control[] { LblLogin, LblOptions, IsSaveOnlyHasPhone, LblInterval })
+                OptionsLayout.SetColumnSpan(row, 5);
+            foreach (var field in new Control[] { Username, Password, PhoneFormat, FilterPhoneInitial })
+                OptionsLayout.SetColumnSpan(field, 4);
+            OptionsLayout.SetColumnSpan(FilterPhoneInitialInfo, 5);
             OptionsLayout.Controls.AddRange(new Control[]
             {
                 LblLogin, LblUsername, Username, LblPassword, Password,
@@ -57,11 +62,6 @@ namespace Obsalin
                 LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3,
                 BtnReset
             });
-            foreach (var row in new Control[] { LblLogin, LblOptions, IsSaveOnlyHasPhone, LblInterval })
-                OptionsLayout.SetColumnSpan(row, 5);
-            foreach (var field in new Control[] { Username, Password, PhoneFormat, FilterPhoneInitial })
-                OptionsLayout.SetColumnSpan(field, 4);
-            OptionsLayout.SetColumnSpan(FilterPhoneInitialInfo, 5);
             TabOptions.Controls.Add(OptionsLayout);
             TabFilters.Controls.Add(FilterUrls);
             TabFilters.Controls.Add(LblFilterUrls);

@@ -120,7 +120,7 @@ namespace Microsoft.Web.WebView2.WinForms
         {
             if (disposing && browser != null)
             {
-                browser.CloseAsync().Wait();
+                Task.Run(() => browser.CloseAsync()).Wait();
                 browser = null;
                 Directory.Delete(userDataDir, true);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,18 +23,29 @@ static class Window
 
     public static string Page(string name) => new Uri(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pages", name)).AbsoluteUri;
 
+    // Mono's WinForms posts every await's continuation through one control made on the first UI
+    // thread, so all windows of the tests open on this one thread.
+    private static readonly BlockingCollection<Action> Windows = new BlockingCollection<Action>();
+
+    static Window()
+    {
+        new Thread(() => { foreach (var open in Windows.GetConsumingEnumerable()) open(); }) { IsBackground = true }.Start();
+    }
+
     /// <summary>Runs the script once the window has opened the page, then closes the window.</summary>
     public static void Run(AppSession session, string page, Func<FrmIngatlannetHu, Task> script)
     {
         Exception failure = null;
-        var thread = new Thread(() =>
+        var closed = new ManualResetEventSlim();
+        Windows.Add(() =>
         {
             var form = new FrmIngatlannetHu(session, Page(page));
+            var restored = session.Logs.Count;
             form.Shown += async (s, e) =>
             {
                 try
                 {
-                    await Until(() => session.Logs.Any(l => l.Message.StartsWith(Page(page))));
+                    await Until(() => session.Logs.Skip(restored).Any(l => l.Message.StartsWith(Page(page))));
                     await script(form);
                 }
                 catch (Exception ex)
@@ -43,9 +55,9 @@ static class Window
                 form.Close();
             };
             Application.Run(form);
+            closed.Set();
         });
-        thread.Start();
-        Assert.True(thread.Join(TimeSpan.FromMinutes(5)), "the window did not close");
+        Assert.True(closed.Wait(TimeSpan.FromMinutes(5)), "the window did not close: " + failure);
         if (failure != null)
             ExceptionDispatchInfo.Capture(failure).Throw();
     }
@@ -66,6 +78,22 @@ static class Window
         Form dialog = null;
         await Until(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal)) != null);
         return dialog;
+    }
+
+    /// <summary>Confirms the dialog and goes on once its own message loop has ended.</summary>
+    public static async Task Close(Form dialog)
+    {
+        dialog.DialogResult = DialogResult.OK;
+        await Until(() => !Application.OpenForms.Cast<Form>().Contains(dialog));
+        await Task.Delay(200);
+    }
+
+    public static async Task CloseDialog() => await Close(await Dialog());
+
+    public static Task<Form> OpenSettings(FrmIngatlannetHu form)
+    {
+        form.BeginInvoke(new Action(() => Click(form, "BtnOtherOptions")));
+        return Dialog();
     }
 
     public static T Get<T>(object form, string field) => (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

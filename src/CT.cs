@@ -7,6 +7,7 @@ namespace Obsalin
     {
         public string SessionImport { get; set; } = "listings to download";
         public string GetDetail { get; set; } = "Listing";
+        public string GetList { get; set; } = "Result list";
         public string DetailDataNotFound { get; set; } = "No contact found";
         public string DuplicateData { get; set; } = "Already downloaded";
         public string Completed { get; set; } = "{ToolName}: every listing is downloaded.";

@@ -179,7 +179,7 @@ namespace Obsalin
                             currentCounter = 19;
                             Session.Targets.RemoveAll(x => x.ExtId == currentLead.ExtId);
                             Result.AddData(currentLead);
-                            Session.LastUpdate = DateTime.Now;
+                            Session.LastUpdate = DateTime.UtcNow;
                             SaveSession(false);
 
                             ((dynamic)FrmMenu).ReportProgress(Account, Result.Datas.Count.ToString());
@@ -205,7 +205,7 @@ namespace Obsalin
                 timerSaveSetting.Enabled = false;
 
                 Session.LastProcess = "";
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
                 SaveSession(false);
 
                 currentCounter = 24;
@@ -224,7 +224,8 @@ namespace Obsalin
                 }
                 currentCounter = 25;
 
-                form.Browser.WebView.CoreWebView2.Navigate(webUrl);
+                if (webUrl != "")
+                    form.Browser.WebView.CoreWebView2.Navigate(webUrl);
 
                 string finished = BaseConfig<CT>.Current.Completed.Replace(SERT("{ToolName}"), ToolName);
                 form.AddLog(finished, SERT(""), true);

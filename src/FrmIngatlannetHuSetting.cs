@@ -141,7 +141,7 @@ namespace Obsalin
             LblOptions.Text = language.Options;
             IsSaveOnlyHasPhone.Text = language.IsSaveOnlyHasPhone;
             LblInterval.Text = language.Interval;
-            LblIntervalList.Text = language.GetDetail;
+            LblIntervalList.Text = language.GetList;
             LblIntervalNextPage.Text = language.NextPage;
             LblIntervalDetail.Text = language.GetDetail;
             LblSecond1.Text = language.Seconds;

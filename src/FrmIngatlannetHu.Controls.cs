@@ -133,7 +133,7 @@ namespace Obsalin
             var step = NextStep();
             UpdateControlStates();
             await step;
-            AddLog(JsonConvert.SerializeObject(LoadedCralwers.Last()), "Info", true);
+            AddLog(JsonConvert.SerializeObject(LoadedCrawlers.Last()), "Info", true);
             step = NextStep();
             ScrollAndNextPage();
             await step;

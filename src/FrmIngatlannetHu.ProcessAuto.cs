@@ -209,10 +209,10 @@ namespace Obsalin
                 SaveSession(false);
 
                 currentCounter = 24;
-                int CurrentUrlLink = 10000;
-                int currentWindowCounter = 0;
+                int maxWaitMs = 10000;
+                int waitSteps = 0;
 
-                while (currentWindowCounter < CurrentUrlLink / 100)
+                while (waitSteps < maxWaitMs / 100)
                 {
                     if (Result.Datas.Count((Lead x) => x.Progres < 2) == 0)
                     {
@@ -220,7 +220,7 @@ namespace Obsalin
                     }
 
                     await Task.Delay(100);
-                    currentWindowCounter++;
+                    waitSteps++;
                 }
                 currentCounter = 25;
 

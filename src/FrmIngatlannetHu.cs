@@ -157,7 +157,7 @@ namespace Obsalin
 
             // The item is appended even when parsing failed, so a failed detail still yields a
             // partly filled or empty entry.
-            LoadedCralwers.Append(item);
+            LoadedCrawlers.Append(item);
             Finished();
         }
 

@@ -29,17 +29,17 @@ namespace Obsalin
             LblInterval = new UILabel { AutoSize = true };
             LblIntervalList = new UILabel { AutoSize = true };
             IntervalListMin = new UITextBox();
-            uiLabel11 = new UILabel { AutoSize = true, Text = "-" };
+            LblIntervalListDash = new UILabel { AutoSize = true, Text = "-" };
             IntervalListMax = new UITextBox();
             LblSecond1 = new UILabel { AutoSize = true };
             LblIntervalNextPage = new UILabel { AutoSize = true };
             IntervalNextPageMin = new UITextBox();
-            uiLabel7 = new UILabel { AutoSize = true, Text = "-" };
+            LblIntervalNextPageDash = new UILabel { AutoSize = true, Text = "-" };
             IntervalNextPageMax = new UITextBox();
             LblSecond2 = new UILabel { AutoSize = true };
             LblIntervalDetail = new UILabel { AutoSize = true };
             IntervalDetailMin = new UITextBox();
-            uiLabel1 = new UILabel { AutoSize = true, Text = "-" };
+            LblIntervalDetailDash = new UILabel { AutoSize = true, Text = "-" };
             IntervalDetailMax = new UITextBox();
             LblSecond3 = new UILabel { AutoSize = true };
             BtnReset = new UISymbolButton { AutoSize = true };
@@ -57,9 +57,9 @@ namespace Obsalin
                 LblLogin, LblUsername, Username, LblPassword, Password,
                 LblOptions, IsSaveOnlyHasPhone, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial, FilterPhoneInitialInfo,
                 LblInterval,
-                LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1,
-                LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2,
-                LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3,
+                LblIntervalList, IntervalListMin, LblIntervalListDash, IntervalListMax, LblSecond1,
+                LblIntervalNextPage, IntervalNextPageMin, LblIntervalNextPageDash, IntervalNextPageMax, LblSecond2,
+                LblIntervalDetail, IntervalDetailMin, LblIntervalDetailDash, IntervalDetailMax, LblSecond3,
                 BtnReset
             });
             TabOptions.Controls.Add(OptionsLayout);
@@ -82,7 +82,7 @@ namespace Obsalin
 
             ClientSize = new Size(560, 480);
             Controls.Add(Tab1);
-            Load += FrmZooplaCoUkSetting_Load;
+            Load += FrmIngatlannetHuSetting_Load;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Obsalin
     public partial class FrmIngatlannetHuSetting : UIEditForm
     {
         private AppSession Session;
-        private bool SdhInit = false;
+        private bool IsLoaded = false;
         private IContainer components = null;
         private UITabControl Tab1;
         private TabPage TabOptions;
@@ -20,14 +20,14 @@ namespace Obsalin
         private UILabel LblSecond1;
         private UITextBox IntervalListMin;
         private UILabel LblIntervalList;
-        private UILabel uiLabel11;
+        private UILabel LblIntervalListDash;
         private UITextBox IntervalListMax;
-        private UILabel uiLabel7;
+        private UILabel LblIntervalNextPageDash;
         private UITextBox IntervalNextPageMax;
         private UILabel LblSecond2;
         private UITextBox IntervalNextPageMin;
         private UILabel LblIntervalNextPage;
-        private UILabel uiLabel1;
+        private UILabel LblIntervalDetailDash;
         private UITextBox IntervalDetailMax;
         private UILabel LblSecond3;
         private UITextBox IntervalDetailMin;
@@ -60,12 +60,12 @@ namespace Obsalin
         private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
             Session.Cfg.PhoneFormat = PhoneFormat.Text;
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsLoaded) SetFilterPhoneInitial();
         }
-        private void FrmZooplaCoUkSetting_Load(object sender, EventArgs e)
+        private void FrmIngatlannetHuSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
-            SdhInit = true;
+            IsLoaded = true;
             SetFilterPhoneInitial();
         }
         private void BtnReset_Click(object sender, EventArgs e)
@@ -79,7 +79,7 @@ namespace Obsalin
         }
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
         {
-            if (SdhInit)  SetFilterPhoneInitial();
+            if (IsLoaded)  SetFilterPhoneInitial();
         }
 
         private void Username_TextChanged(object sender, EventArgs e)
@@ -89,7 +89,7 @@ namespace Obsalin
         private void Password_TextChanged(object sender, EventArgs e)
         {
             // Not while SetCfg first clears the box, which would drop the stored password before it is read.
-            if (SdhInit) Session.Cfg.Password = Password.Text == "" ? "" : Password.Text.EncryptRSA(Module1.SERT("踎踌踄踚", 265963164));
+            if (IsLoaded) Session.Cfg.Password = Password.Text == "" ? "" : Password.Text.EncryptRSA(Module1.SERT("踎踌踄踚", 265963164));
         }
         private void Interval_TextChanged(object sender, EventArgs e)
         {

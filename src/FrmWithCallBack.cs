@@ -28,7 +28,7 @@ namespace Obsalin
         public HtmlDocument Driver => Browser.CoreWebView2.Document;
         public bool Success { get; set; }
         public LoadedUrlList LoadedUrls { get; } = new LoadedUrlList();
-        public AppendList<CrawlerItem> LoadedCralwers { get; } = new AppendList<CrawlerItem>();
+        public AppendList<CrawlerItem> LoadedCrawlers { get; } = new AppendList<CrawlerItem>();
         /// <summary>The window progress is reported to; this program has no separate menu, so it is this one.</summary>
         protected object FrmMenu => this;
         public string Account => Session.Cfg.Username;

@@ -64,7 +64,7 @@ public class RunTests
             await Window.CloseDialog();
             Assert.Contains("Error downloading detail " + Window.Page("error.html"), Window.Log(session));
             Assert.Contains(Window.Page("error.html"), File.ReadAllText(errors));
-            Assert.Null(form.LoadedCralwers.Single().Nev);
+            Assert.Null(form.LoadedCrawlers.Single().Nev);
             Assert.Equal(2, session.Results.Count);
         });
     }

@@ -77,8 +77,7 @@ namespace Obsalin
         {
             if (!string.IsNullOrEmpty(Session.Cfg.FilterUrls))
             {
-                var urlR = Session.Cfg.FilterUrls.Split("苂", StringSplitOptions.None);
-                Browser.InitFilterUrl(urlR.ToArray(), CoreWebView2WebResourceContext.All);
+                Browser.InitFilterUrl(Session.Cfg.FilterUrls.Split("苂", StringSplitOptions.None), CoreWebView2WebResourceContext.All);
             }
         }
 

@@ -21,11 +21,10 @@ namespace Obsalin
 
             try
             {
-                FrmIngatlannetHu form = this;
                 currentCounter = 1;
                 int progress = 0;
                 int Total = Session.Targets.Count;
-                Invoke(new Action(() => { form.ShowInfoTip(Total + " " + BaseConfig<CT>.Current.SessionImport); }));
+                Invoke(new Action(() => { this.ShowInfoTip(Total + " " + BaseConfig<CT>.Current.SessionImport); }));
                 currentCounter = 2;
 
                 foreach (LeadTarget target in Session.Targets.ToList())
@@ -33,12 +32,12 @@ namespace Obsalin
                     if (!Session.IsProcessing)
                         return;
                     currentCounter = 3;
-                    Lead currentLead = Mapster.TypeAdapter.Adapt<Lead>(target);
+                    Lead currentLead = target.Adapt<Lead>();
                     progress++;
 
                     webUrl = currentLead.Url;
 
-                    form.AddLog(string.Format(Module1.SERT("╢┩╤┹┱╢┨╤┶╢┫╤┰┹┣┹╢┪╤", 21898521), BaseConfig<CT>.Current.GetDetail, progress, Total, currentLead.Name), Module1.SERT("쏧쏀쏈쏁", 566018990), true);
+                    AddLog(string.Format(Module1.SERT("╢┩╤┹┱╢┨╤┶╢┫╤┰┹┣┹╢┪╤", 21898521), BaseConfig<CT>.Current.GetDetail, progress, Total, currentLead.Name), Module1.SERT("쏧쏀쏈쏁", 566018990), true);
                     await Browser.NavigateAndWaitAsync(currentLead.Url, 30000);
                     await Task.Delay(500);
                     if (!Session.IsProcessing)
@@ -46,21 +45,18 @@ namespace Obsalin
 
                     currentCounter = 13;
 
-                    WebView2.DevTools.Dom.HtmlElement favorit = await form.Driver.FindElementSafe(Module1.SERT("๙๙ฒฟ\u0E00อึฟฒ๋๑ขคฃฅขณ๛ดนฎ๑ห๙๙ฟปฑอึฟฒ๋๑ขคฃฅขณ๛ฎ๑ห", 2023951990), true);
+                    WebView2.DevTools.Dom.HtmlElement favorit = await Driver.FindElementSafe(Module1.SERT("๙๙ฒฟ\u0E00อึฟฒ๋๑ขคฃฅขณ๛ดนฎ๑ห๙๙ฟปฑอึฟฒ๋๑ขคฃฅขณ๛ฎ๑ห", 2023951990), true);
                     if (favorit != null)
                     {
-                        WebView2.DevTools.Dom.HtmlElement tmp = favorit;
-                        await tmp.EvaluateFunctionAsync(SERT("(r) => {r.disabled = false;}"), Array.Empty<object>());
+                        await favorit.EvaluateFunctionAsync(SERT("(r) => {r.disabled = false;}"));
                     }
 
                     currentCounter = 4;
 
-                    string id = currentLead.ExtId;
-
-                    WebView2.DevTools.Dom.HtmlElement ctrlPhone = await form.Driver.FindElementSafe(SERT("[data-phone-link-type]"), true);
+                    WebView2.DevTools.Dom.HtmlElement ctrlPhone = await Driver.FindElementSafe(SERT("[data-phone-link-type]"), true);
                     if (ctrlPhone == null)
                     {
-                        form.AddLog(string.Format(SERT("{2} ({0}) {1}"), currentCounter, currentLead.Url, BaseConfig<CT>.Current.DetailDataNotFound), Module1.SERT("\uE445\uE473\uE460\uE47C", 1711137810), true);
+                        AddLog(string.Format(SERT("{2} ({0}) {1}"), currentCounter, currentLead.Url, BaseConfig<CT>.Current.DetailDataNotFound), Module1.SERT("\uE445\uE473\uE460\uE47C", 1711137810), true);
                         Session.Targets.RemoveAll(x => x.ExtId == currentLead.ExtId);
                     }
                     else
@@ -69,40 +65,39 @@ namespace Obsalin
                         currentLead.ExtId = currentLead.Url.SplitLast(Module1.SERT("㱝", 2118466674), false).GetBefore(Module1.SERT("Ჰ", 2031230109));
 
                         currentCounter = 8;
-                        WebView2.DevTools.Dom.HtmlElement elPhoto = await form.Driver.FindElementSafe(Module1.SERT("", 1146989710), true);
+                        WebView2.DevTools.Dom.HtmlElement elPhoto = await Driver.FindElementSafe(Module1.SERT("", 1146989710), true);
                         if (elPhoto != null)
                         {
-                            currentLead.Photo = await elPhoto.EvaluateFunctionAsync<string>(Module1.SERT("¾ûæåû¾õ¨©¸", 314835163), (object)elPhoto);
+                            currentLead.Photo = await elPhoto.EvaluateFunctionAsync<string>(Module1.SERT("¾ûæåû¾õ¨©¸", 314835163), elPhoto);
                         }
 
                         currentCounter = 9;
-                        WebView2.DevTools.Dom.HtmlElement leadContactRealtor = await form.Driver.FindElementSafe(SERT("[data-qa=\"content-right\"]"), true);
+                        WebView2.DevTools.Dom.HtmlElement leadContactRealtor = await Driver.FindElementSafe(SERT("[data-qa=\"content-right\"]"), true);
                         if (leadContactRealtor != null)
                         {
-                            WebView2.DevTools.Dom.HtmlElement ele = leadContactRealtor;
-                            await ele.ScrollIntoViewIfNeededAsync();
-                            await ele.EvaluateFunctionAsync(SERT("(r) => {r.scrollIntoView({ behavior: 'auto', block: 'center', inline: 'center' });}"));
+                            await leadContactRealtor.ScrollIntoViewIfNeededAsync();
+                            await leadContactRealtor.EvaluateFunctionAsync(SERT("(r) => {r.scrollIntoView({ behavior: 'auto', block: 'center', inline: 'center' });}"));
 
-                            WebView2.DevTools.Dom.HtmlElement elPhone = await form.Driver.WaitElementSafe(Module1.SERT("̨̥̺̗̯̠̭ͣͣ̌̿̿ͱ̸̸̸̸̢̢̢̯̣̭̯̠̫̭̗̯̣̭̥̤̩̪̩̠ͫͫ̑ͣͣ̿ͤ̌̾ͫ͡͠Ͷͫͥ̑", 1520304972), true, 30000);
+                            WebView2.DevTools.Dom.HtmlElement elPhone = await Driver.WaitElementSafe(Module1.SERT("̨̥̺̗̯̠̭ͣͣ̌̿̿ͱ̸̸̸̸̢̢̢̯̣̭̯̠̫̭̗̯̣̭̥̤̩̪̩̠ͫͫ̑ͣͣ̿ͤ̌̾ͫ͡͠Ͷͫͥ̑", 1520304972), true, 30000);
                             if (elPhone != null)
                             {
-                                currentLead.Phone = await elPhone.EvaluateFunctionAsync<string>(Module1.SERT("ꝺꜿꜢ꜡ꜿꝺꜱꝶꝱꝱꝺꝭꝋꝺꝧꝫ", 1204463391), (object)elPhone);
+                                currentLead.Phone = await elPhone.EvaluateFunctionAsync<string>(Module1.SERT("ꝺꜿꜢ꜡ꜿꝺꜱꝶꝱꝱꝺꝭꝋꝺꝧꝫ", 1204463391), elPhone);
                                 currentLead.Phone = currentLead.Phone.ExtractNumber();
                             }
                         }
 
                         currentCounter = 11;
-                        WebView2.DevTools.Dom.HtmlElement elAddr = await form.Driver.FindElementSafe(SERT("[data-toggle=\"tooltip\"]:not(.i-info-tooltip)"), true);
+                        WebView2.DevTools.Dom.HtmlElement elAddr = await Driver.FindElementSafe(SERT("[data-toggle=\"tooltip\"]:not(.i-info-tooltip)"), true);
                         if (elAddr != null)
                         {
-                            currentLead.Address = await elAddr.EvaluateFunctionAsync<string>(SERT("d => d.getAttribute('title')"), (object)elAddr);
+                            currentLead.Address = await elAddr.EvaluateFunctionAsync<string>(SERT("d => d.getAttribute('title')"), elAddr);
                         }
 
                         currentCounter = 12;
-                        WebView2.DevTools.Dom.HtmlElement elNam = await form.Driver.FindElementSafe(SERT("a[data-gtm-element-position=\"2\"]"), true);
+                        WebView2.DevTools.Dom.HtmlElement elNam = await Driver.FindElementSafe(SERT("a[data-gtm-element-position=\"2\"]"), true);
                         if (elNam != null)
                         {
-                            currentLead.Name = await elNam.EvaluateFunctionAsync<string>(SERT("d => d.innerText"), (object)elNam);
+                            currentLead.Name = await elNam.EvaluateFunctionAsync<string>(SERT("d => d.innerText"), elNam);
                             if (currentLead.Name.Contains(SERT("Hirdetés felvéve:")))
                                 currentLead.Name = "";
                         }
@@ -110,10 +105,10 @@ namespace Obsalin
                             currentLead.Name = "";
 
                         currentCounter = 14;
-                        WebView2.DevTools.Dom.HtmlElement elUsr = await form.Driver.FindElementSafe(SERT("div[data-gtm-element-position=\"2\"] div:nth-child(1)"), true);
+                        WebView2.DevTools.Dom.HtmlElement elUsr = await Driver.FindElementSafe(SERT("div[data-gtm-element-position=\"2\"] div:nth-child(1)"), true);
                         if (elUsr != null)
                         {
-                            currentLead.Username = await elUsr.EvaluateFunctionAsync<string>(SERT("d => d.innerText"), (object)elUsr);
+                            currentLead.Username = await elUsr.EvaluateFunctionAsync<string>(SERT("d => d.innerText"), elUsr);
                         }
                         currentCounter = 15;
                         currentLead.Country = SERT("Magyarország");
@@ -188,7 +183,7 @@ namespace Obsalin
 
                             currentCounter = 21;
                             if (Session.IsDebug)
-                                AddLog(JsonConvert.SerializeObject((object)currentLead), Module1.SERT("恙恾恶恿", 1470586896), true);
+                                AddLog(JsonConvert.SerializeObject(currentLead), Module1.SERT("恙恾恶恿", 1470586896), true);
                             if (!Session.IsProcessing)
                                 return;
                         }
@@ -214,7 +209,7 @@ namespace Obsalin
 
                 while (waitSteps < maxWaitMs / 100)
                 {
-                    if (Result.Datas.Count((Lead x) => x.Progres < 2) == 0)
+                    if (Result.Datas.Count(x => x.Progres < 2) == 0)
                     {
                         break;
                     }
@@ -225,11 +220,11 @@ namespace Obsalin
                 currentCounter = 25;
 
                 if (webUrl != "")
-                    form.Browser.WebView.CoreWebView2.Navigate(webUrl);
+                    Browser.WebView.CoreWebView2.Navigate(webUrl);
 
                 string finished = BaseConfig<CT>.Current.Completed.Replace(SERT("{ToolName}"), ToolName);
-                form.AddLog(finished, SERT(""), true);
-                form.ShowSuccessDialog(finished, true);
+                AddLog(finished, SERT(""), true);
+                this.ShowSuccessDialog(finished, true);
             }
             catch (Exception ex)
             {

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using WebView2.DevTools.Dom;
 using HtmlElement = WebView2.DevTools.Dom.HtmlElement;
-using HtmlDocument = WebView2.DevTools.Dom.HtmlDocument;
 
 namespace Obsalin
 {
@@ -28,7 +27,7 @@ namespace Obsalin
         {
             try
             {
-                var dom = (HtmlDocument)this.webView2Wrapper.CoreWebView2.Document;
+                var dom = this.webView2Wrapper.CoreWebView2.Document;
                 await dom.WaitForSelector(".card.clearfix.card__hover");
 
                 int lastHeight = await GetScrollHeight();
@@ -90,9 +89,9 @@ namespace Obsalin
             var list = new List<HtmlElement>();
             try
             {
-                var dom = (HtmlDocument)this.webView2Wrapper.CoreWebView2.Document;
+                var dom = this.webView2Wrapper.CoreWebView2.Document;
 
-                var atag = await dom.WaitForSelector(".card__link");
+                await dom.WaitForSelector(".card__link");
                 var items = await dom.QuerySelectorAll("a.card__link");
                 foreach (var li in items)
                 {
@@ -118,7 +117,7 @@ namespace Obsalin
             try
             {
                 var modelName = PlatformModel.Ingatlannethu;
-                var dom = (HtmlDocument)this.webView2Wrapper.CoreWebView2.Document;
+                var dom = this.webView2Wrapper.CoreWebView2.Document;
                 UpdateProgress($"Downloading detail {this.webView2Wrapper.CoreWebView2.Source}");
 
                 var scheme = await dom.WaitForSelector("script[type='application/ld+json']");

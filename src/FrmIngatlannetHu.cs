@@ -34,7 +34,7 @@ namespace Obsalin
 
                 while (true)
                 {
-                    // Step 1: Scroll down to bottom
+                    // Scroll down to bottom
                     await Eval("window.scrollTo(0, document.body.scrollHeight);");
                     await Task.Delay(3000); // wait for content to load
 
